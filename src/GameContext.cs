@@ -8,9 +8,9 @@ public class GameContext : SingletonGame<GameContext> {
         // same default until a real one is set.
         if (this.crossAdConfig == null)
         {
-            CrossAdsConfig crossConfig = new CrossAdsConfig();
-            crossConfig.googlePlus = false;
-            this.crossAdConfig = crossConfig;
+            this.crossAdConfig = new CrossAdsConfig() {
+                googlePlus = false
+            };
             return crossAdConfig.googlePlus;
         }
         return this.crossAdConfig.googlePlus;
