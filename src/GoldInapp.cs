@@ -46,9 +46,9 @@ public class GoldInapp : Singleton<GoldInapp> {
     /// <summary>
     /// True when the balance covers the cost, including an exact match.
     /// </summary>
-    public bool CheckGold(int coutCheck)
+    public bool CheckGold(int cost)
     {
-        if (this.gold >= coutCheck )
+        if (this.gold >= cost )
         {
             return true;
         }
